@@ -1,0 +1,23 @@
+using MessageBus;
+
+namespace PluginsBridge.Messages.CommandResults;
+
+public sealed class AddChildComponentResult: Message
+{
+    public bool IsFailure { get; }
+    
+    private AddChildComponentResult(bool isFailure)
+    {
+        IsFailure = isFailure;
+    }
+    
+    public static AddChildComponentResult AsSuccess()
+    {
+        return new AddChildComponentResult(false);
+    }
+
+    public static AddChildComponentResult AsFailure()
+    {
+        return new AddChildComponentResult(true);
+    }
+}

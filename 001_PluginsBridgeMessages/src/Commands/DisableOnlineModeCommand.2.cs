@@ -1,0 +1,9 @@
+using MessageBus;
+
+namespace PluginsBridge.Messages.Commands;
+
+/// <summary>
+/// Команда на выключение online-режима
+/// </summary>
+public sealed class DisableOnlineModeCommand: Command
+{ }

@@ -1,0 +1,19 @@
+using System;
+using System.Diagnostics.CodeAnalysis;
+using MessageBus;
+
+namespace PluginsBridge.Messages.Events.OnlineMode;
+
+/// <summary>
+/// Данное событие информирует о том, что сброшено значение переменной
+/// </summary>
+public sealed class VariableValueWasResetEvent: Event
+{
+    public Guid VariableUId { get; }
+    
+    [SuppressMessage("Usage", "CA2208:Instantiate argument exceptions correctly", Justification = "<Ожидание>")]
+    public VariableValueWasResetEvent(Guid variableUId)
+    {
+        VariableUId = variableUId;
+    }
+}

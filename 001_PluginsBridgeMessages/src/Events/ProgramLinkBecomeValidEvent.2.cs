@@ -1,0 +1,50 @@
+using MessageBus;
+using System.Collections.Immutable;
+using System.Diagnostics.CodeAnalysis;
+
+namespace PluginsBridge.Messages.Events;
+
+public sealed class ProgramLinkBecomeValidEvent: Event
+{
+    public Guid TaskComponentUId { get; }
+
+    public string ProgramName { get; }
+
+    public int Order { get; }
+
+    public ImmutableArray<byte> Image { get; }
+
+    [SuppressMessage("Usage", "CA2208:Instantiate argument exceptions correctly",
+        Justification = "<Ожидание>")]
+    public ProgramLinkBecomeValidEvent(
+        Guid taskComponentUId,
+        int order,
+        string programName,
+        ImmutableArray<byte> image)
+    {
+        if (taskComponentUId == Guid.Empty)
+        {
+            throw new ArgumentException(null, nameof(taskComponentUId));
+        }
+
+        if (int.IsNegative(order))
+        {
+            throw new ArgumentException(null, nameof(order));
+        }
+
+        if (string.IsNullOrWhiteSpace(programName))
+        {
+            throw new ArgumentException(null, nameof(programName));
+        }
+
+        if (image.IsEmpty)
+        {
+            throw new ArgumentException(null, nameof(image));
+        }
+
+        TaskComponentUId = taskComponentUId;
+        Order = order;
+        ProgramName = programName;
+        Image = image;
+    }
+}

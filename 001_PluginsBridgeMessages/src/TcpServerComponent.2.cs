@@ -1,0 +1,8 @@
+namespace PluginsBridge.Messages;
+
+public class TcpServerComponent: ProjectComponent
+{
+    public TcpServerComponent(Guid uniqueId) : base(uniqueId)
+    {
+    }
+}

@@ -1,0 +1,11 @@
+namespace PluginsBridge.Messages
+{
+    public enum VariableProperty
+    {
+        None,
+
+        Constant,
+        Retain,
+        Persistent
+    }
+}

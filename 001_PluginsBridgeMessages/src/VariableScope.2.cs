@@ -1,0 +1,16 @@
+namespace PluginsBridge.Messages
+{
+    public enum VariableScope
+    {
+        Var,
+
+        VarInput,
+        VarOutput,
+        VarInOut,
+        VarGlobal,
+        VarTemp,
+        VarStat
+
+    }
+
+}
