@@ -14,6 +14,14 @@ public sealed partial class LinkProgramsToTaskResult : Message
 	public ImmutableArray<string> ProgramNames { get; }
 	public bool IsFailure { get; }
 
+	private LinkProgramsToTaskResult(bool isFailure, Guid taskComponentUId = default, ImmutableArray<string> programNames = default, ImmutableArray<int> programsExecutionOrder = default)
+	{
+		IsFailure = isFailure;
+		TaskComponentUId = taskComponentUId;
+		ProgramNames = programNames;
+		ProgramsExecutionOrder = programsExecutionOrder;
+	}
+
 	/// <summary>
 	/// The arguments are passed by name, so they reach the right constructor parameters even though
 	/// their order differs from this factory's parameter order.

@@ -4,26 +4,13 @@ using MessageBus;
 
 namespace PluginsBridge.Messages.CommandResults
 {
-    public class RenameComponentResult : Message
+    public partial class RenameComponentResult : Message
     {
-        public Guid ComponentUId { get; }
-        public IImmutableList<string> FileNames { get; }
-        public string Name { get; }
-        public bool IsFailure { get; }
-
-        public bool HasUnsavedChanges { get; }
-
-        public static RenameComponentResult AsSuccess(string name, Guid componentUId, IImmutableList<string> fileNames, bool hasUnsavedChanges)
-            => new RenameComponentResult(false, name, componentUId, fileNames, hasUnsavedChanges);
-
-        public static RenameComponentResult AsFailure()
-            => new RenameComponentResult(true);
-
-        private RenameComponentResult(bool isFailure, string name=null, Guid? componentUId=null, IImmutableList<string> fileNames=null, bool hasUnsavedChanges = true)
+        private RenameComponentResult(bool isFailure, string? name=null, Guid? componentUId=null, ImmutableArray<string> fileNames=default, bool hasUnsavedChanges = true)
         {
             if (!isFailure)
             {
-                if( componentUId == null || name == null || fileNames == null )
+                if( componentUId == null || name == null || fileNames.IsDefault )
                 {
                     throw new InvalidOperationException();
                 }
@@ -32,7 +19,7 @@ namespace PluginsBridge.Messages.CommandResults
             IsFailure = isFailure;
             Name = name ?? string.Empty;
             ComponentUId = componentUId ?? Guid.Empty;
-            FileNames = fileNames ?? ImmutableArray<string>.Empty;
+            FileNames = fileNames.IsDefault ? ImmutableArray<string>.Empty : fileNames;
             HasUnsavedChanges = hasUnsavedChanges;
         }
     }
