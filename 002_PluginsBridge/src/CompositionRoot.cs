@@ -12,6 +12,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using PluginsBridge.Application.Messages.PluginsAdapter;
+using Event = MessageBus.Event;
 
 namespace PluginsBridge;
 

@@ -41,7 +41,4 @@ public sealed class ReturnHeader(IReturnChannel returnChannel)
 }
 
 /// <summary>A command whose one reply goes back through its header.</summary>
-public abstract class ReturnAddressCommand(ReturnHeader header)
-{
-    public ReturnHeader Header { get; } = header;
-}
+public abstract record ReturnAddressCommand(ReturnHeader Header);
