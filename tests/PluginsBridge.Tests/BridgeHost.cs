@@ -56,13 +56,15 @@ public sealed class BridgeHost : IDisposable
     /// <summary>Waits for an event of the kind to be sent on the bus.</summary>
     public async Task<T> BusEvent<T>(Func<T, bool>? where = null)
     {
-        for (var attempt = 0; attempt < 200; attempt++)
-        {
-            if (Bus.Sent.OfType<T>().FirstOrDefault(where ?? (_ => true)) is { } found)
-                return found;
+        await WaitFor(() => Bus.Sent.OfType<T>().Any(where ?? (_ => true)));
+        return Bus.Sent.OfType<T>().First(where ?? (_ => true));
+    }
+
+    public static async Task WaitFor(Func<bool> condition)
+    {
+        for (var attempt = 0; attempt < 200 && !condition(); attempt++)
             await Task.Delay(25);
-        }
-        throw new TimeoutException($"no {typeof(T).Name} on the bus");
+        Assert.True(condition(), "waited five seconds in vain");
     }
 
     public void Dispose() => System.IO.Directory.Delete(Directory, true);
@@ -79,4 +81,20 @@ public sealed class ResultChannel<T> : IMessageChannel<T>
     public TaskCompletionSource<T> Received { get; } = new(TaskCreationOptions.RunContinuationsAsynchronously);
 
     public Task Send(T message) => Task.FromResult(Received.TrySetResult(message));
+}
+
+/// <summary>A plugin that keeps every message it gets and answers no command.</summary>
+public sealed class RecordingPlugin(string urn) : PluginCompositionRoot, IMessageConsumer
+{
+    public ConcurrentQueue<object> Received { get; } = new();
+
+    public Urn PluginUrn { get; } = new(urn);
+
+    public override IEnumerable<IMessageConsumer> GetMessageConsumersV2() => [this];
+
+    public Task SendMessage(object message)
+    {
+        Received.Enqueue(message);
+        return Task.CompletedTask;
+    }
 }
