@@ -29,11 +29,21 @@ public sealed class CommandJobTests : IDisposable
     private Task<BuildProjectComponentResult> Build(Guid id, Urn editor) =>
         _host.Ask<BuildProjectComponentResult>(h => new BuildProjectComponentCommand(h, id, editor));
 
-    private static Task<bool> Succeeded(Func<Func<Task>, Func<Task>, Task> handle)
+    private static async Task<bool> Succeeded(Func<Func<Task>, Func<Task>, Task> handle)
     {
-        var succeeded = new TaskCompletionSource<bool>();
-        return handle(() => Task.FromResult(succeeded.TrySetResult(true)), () => Task.FromResult(succeeded.TrySetResult(false)))
-            .ContinueWith(_ => succeeded.Task).Unwrap();
+        var succeeded = false;
+        await handle(() => Task.FromResult(succeeded = true), () => Task.CompletedTask);
+        return succeeded;
+    }
+
+    /// <summary>A breakpoint on line 3 of a program and one on line 7 of a device component.</summary>
+    private async Task<(Guid Program, Guid Device)> BreakpointsInTwoEditors()
+    {
+        var program = await Create(Programs, "Main");
+        var device = await Create(Devices, "Drive");
+        await _host.Editors.ToggleBreakpoint(program, 3, 1);
+        await _host.Editors.ToggleBreakpoint(device, 7, 0);
+        return (program, device);
     }
 
     [Fact]
@@ -209,8 +219,9 @@ public sealed class CommandJobTests : IDisposable
         await (await _host.Ask<VerifyComponentResult>(h => new VerifyComponentCommand(h, id, Programs))).Handle(uid => Task.FromResult(verified = uid), () => Task.CompletedTask);
 
         Assert.Equal(id, verified);
-        Assert.False(await Succeeded((ok, failure) => _host.Ask<VerifyComponentResult>(h => new VerifyComponentCommand(h, Unknown, Programs))
-            .ContinueWith(result => result.Result.Handle(_ => ok(), failure)).Unwrap()));
+        var failed = false;
+        await (await _host.Ask<VerifyComponentResult>(h => new VerifyComponentCommand(h, Unknown, Programs))).Handle(_ => Task.CompletedTask, () => Task.FromResult(failed = true));
+        Assert.True(failed);
     }
 
     [Fact]
@@ -278,17 +289,16 @@ public sealed class CommandJobTests : IDisposable
             .Handle(component => Task.FromResult(restored = component), () => Task.CompletedTask);
 
         Assert.Equal((id, "Main"), (restored!.UniqueId, ((ProgramComponent)restored).Name));
-        Assert.False(await Succeeded((ok, failure) => _host.Ask<RollbackComponentChangesResult>(h => new RollbackComponentChangesCommand(h.ReturnChannel, Unknown, Programs))
-            .ContinueWith(result => result.Result.Handle(_ => ok(), failure)).Unwrap()));
+        var failed = false;
+        await (await _host.Ask<RollbackComponentChangesResult>(h => new RollbackComponentChangesCommand(h.ReturnChannel, Unknown, Programs)))
+            .Handle(_ => Task.CompletedTask, () => Task.FromResult(failed = true));
+        Assert.True(failed);
     }
 
     [Fact]
     public async Task Job18_enable_online_mode_answers_every_editors_channels_programs_and_breakpoints()
     {
-        var program = await Create(Programs, "Main");
-        var device = await Create(Devices, "Drive");
-        await _host.Editors.ToggleBreakpoint(program, 3, 1);
-        await _host.Editors.ToggleBreakpoint(device, 7, 0);
+        var (program, _) = await BreakpointsInTwoEditors();
         var answer = "";
 
         await (await _host.Ask<EnableOnlineModeResult>(h => new EnableOnlineModeCommand(h.ReturnChannel, [], 1))).Handle(
@@ -364,10 +374,7 @@ public sealed class CommandJobTests : IDisposable
     [Fact]
     public async Task Job23_request_breakpoints_answers_every_editors_breakpoints()
     {
-        var program = await Create(Programs, "Main");
-        var device = await Create(Devices, "Drive");
-        await _host.Editors.ToggleBreakpoint(program, 3, 1);
-        await _host.Editors.ToggleBreakpoint(device, 7, 0);
+        var (program, device) = await BreakpointsInTwoEditors();
         await _host.Editors.ToggleBreakpoint(program, 5, 0);
         await _host.Editors.ToggleBreakpoint(program, 5, 0);
 
