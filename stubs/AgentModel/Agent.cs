@@ -17,12 +17,11 @@ public static class Agent
     private sealed class Mailbox<T> : IAgent<T>
     {
         private readonly Channel<T> _messages = Channel.CreateUnbounded<T>(new UnboundedChannelOptions { SingleReader = true });
-        private readonly Task _loop;
 
         public Mailbox(string name, Func<T, Task> handle, Func<Exception, Task> onError, Func<LogMessage, Task> log)
         {
             Name = name;
-            _loop = Task.Run(async () =>
+            Task.Run(async () =>
             {
                 await foreach (var message in _messages.Reader.ReadAllAsync())
                 {
@@ -48,7 +47,7 @@ public static class Agent
         public StopWaiting Stop()
         {
             _messages.Writer.TryComplete();
-            return new StopWaiting(_loop);
+            return new StopWaiting();
         }
     }
 }

@@ -10,10 +10,7 @@ public interface IAgent<in T>
     string Name { get; }
 }
 
-/// <summary>Ends when the agent has handled the messages it had queued before it was stopped.</summary>
-public sealed class StopWaiting(Task stopped)
-{
-    public Task Stopped { get; } = stopped;
-}
+/// <summary>What stopping an agent gives back.</summary>
+public sealed class StopWaiting;
 
 public sealed record LogMessage(string Text, object Data);

@@ -7,12 +7,8 @@ using FunctionalProgramming;
 
 namespace FunctionalProgramming
 {
-    public sealed class FList<T>(ImmutableArray<T> items) : IReadOnlyList<T>
+    public sealed class FList<T>(ImmutableArray<T> items) : IEnumerable<T>
     {
-        public int Count => items.Length;
-
-        public T this[int index] => items[index];
-
         public static implicit operator ImmutableArray<T>(FList<T> list) => list.ToImmutableArray();
 
         public IEnumerator<T> GetEnumerator() => ((IEnumerable<T>)items).GetEnumerator();
