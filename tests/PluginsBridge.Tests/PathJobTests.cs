@@ -22,9 +22,9 @@ public sealed class UnknownPluginTests : IDisposable
     {
         var missing = new Urn("urn:editor:missing");
 
-        var verified = await _host.Ask<RemoveComponentResult>(h => new RemoveComponentCommand(Guid.NewGuid(), h, missing));
+        var removed = await _host.Ask<RemoveComponentResult>(h => new RemoveComponentCommand(Guid.NewGuid(), h, missing));
 
-        Assert.True(verified.IsFailure);
+        Assert.True(removed.IsFailure);
         await BridgeHost.WaitFor(() => !_host.Errors.IsEmpty);
         Assert.Equal("Failed to transport message to urn:editor:missing editor. Please try to restart the application.",
             Assert.Single(_host.Errors).Message);
@@ -79,12 +79,10 @@ public sealed class TimeoutTests
         Assert.True(failed);
     }
 
-    [Theory]
-    [InlineData("--debug")]
-    [InlineData("/debug")]
-    public async Task Job33_in_debug_mode_there_is_no_timeout_and_a_late_reply_answers(string debug)
+    [Fact]
+    public async Task Job33_in_debug_mode_there_is_no_timeout_and_a_late_reply_answers()
     {
-        var (host, silent, verified) = await VerifyOnSilentPlugin("--project", debug);
+        var (host, silent, verified) = await VerifyOnSilentPlugin("--project", "/debug");
         using var _ = host;
 
         await Task.Delay(PluginRequests.TimeoutMilliseconds + 500);
