@@ -128,8 +128,7 @@ internal sealed class Editor(Urn pluginUrn, ComponentKind kind, IEventHandler ev
         SaveComponentCommand save => Change(save.ComponentUId, item => Save(item)),
         RenameComponentCommand rename => Change(rename.ComponentUId, item => Rename(item, rename.NewName, raised)),
         SyncComponentNameCommand sync => Change(sync.ComponentUId, item => Put(item with { Name = sync.NewName, HasUnsavedChanges = true }, Done)),
-        ChangeFileNameByComponentNameCommand change => Change(change.ComponentUId, item =>
-            Put(item with { FileNames = [FileName(item.FileNames, item.Name)], HasUnsavedChanges = true }, new FileNameReply(FileName(item.FileNames, item.Name)))),
+        ChangeFileNameByComponentNameCommand change => Change(change.ComponentUId, ChangeFileName),
         RollbackComponentChangesCommand rollback => Change(rollback.ComponentUId, item => Reply(_components[item.Id] = _saved[item.Id])),
         RemoveComponentCommand remove => Change(remove.ComponentUId, item => Remove(item, raised)),
         VerifyComponentCommand verify => Change(verify.ComponentUId, _ => Done),
@@ -202,6 +201,12 @@ internal sealed class Editor(Urn pluginUrn, ComponentKind kind, IEventHandler ev
             File.Delete(moved);
         _components[item.Id] = _saved[item.Id] = item with { HasUnsavedChanges = false };
         return Done;
+    }
+
+    private Reply ChangeFileName(Item item)
+    {
+        var fileName = FileName(item.FileNames, item.Name);
+        return Put(item with { FileNames = [fileName], HasUnsavedChanges = true }, new FileNameReply(fileName));
     }
 
     private Reply Rename(Item item, string newName, List<Event> raised)
