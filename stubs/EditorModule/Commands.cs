@@ -50,7 +50,8 @@ namespace EditorModule.Messages.Commands
 
     public sealed record RollbackComponentChangesCommand(ReturnHeader Header, Guid ComponentUId) : ReturnAddressCommand(Header);
 
-    public sealed record EnableOnlineModeCommand(ReturnHeader Header, int SessionId) : ReturnAddressCommand(Header);
+    public sealed record EnableOnlineModeCommand(ReturnHeader Header, ImmutableArray<PossibleBreakpoint> PossibleBreakpoints, int SessionId)
+        : ReturnAddressCommand(Header);
 
     public sealed record DisableOnlineModeCommand(ReturnHeader Header) : ReturnAddressCommand(Header);
 

@@ -6,6 +6,7 @@ using PluginsBridge.Messages.Commands;
 using PluginsBridge.Messages.Events;
 using PluginsBridge.Messages.Events.OnlineMode;
 using UniformResourceName;
+using Editor = EditorModule.Messages;
 using static PluginsBridge.Tests.BridgeHost;
 
 namespace PluginsBridge.Tests;
@@ -296,17 +297,28 @@ public sealed class CommandJobTests : IDisposable
     }
 
     [Fact]
-    public async Task Job18_enable_online_mode_answers_every_editors_channels_programs_and_breakpoints()
+    public async Task Job18_enable_online_mode_hands_on_the_possible_breakpoints_and_answers_every_editors_channels_programs_and_breakpoints()
     {
         var (program, _) = await BreakpointsInTwoEditors();
+        ImmutableArray<PossibleBreakpoint> possible = [new(program, "Main.st", [new(new(3, 0), new(3, 12)), new(new(5, 2), new(6, 4))])];
         var answer = "";
 
-        await (await _host.Ask<EnableOnlineModeResult>(h => new EnableOnlineModeCommand(h.ReturnChannel, [], 1))).Handle(
+        await (await _host.Ask<EnableOnlineModeResult>(h => new EnableOnlineModeCommand(h.ReturnChannel, possible, 1))).Handle(
             (channels, programs, breakpoints) => Task.FromResult(answer =
                 $"{channels.Single().ComponentUId} {programs.Single()} {string.Join(",", breakpoints.Select(b => b.LineNumber).Order())}"),
             () => Task.FromResult(answer = "failure"));
 
         Assert.Equal($"{program} {program} 3,7", answer);
+        var recorder = new RecordingPlugin("urn:editor:recorder");
+        using var host = new BridgeHost(recorder);
+        var enabled = host.Ask<EnableOnlineModeResult>(h => new EnableOnlineModeCommand(h.ReturnChannel, possible, 1));
+        await WaitFor(() => !recorder.Received.IsEmpty);
+        var sent = (Editor.Commands.EnableOnlineModeCommand)Assert.Single(recorder.Received);
+        var (id, file, ranges) = sent.PossibleBreakpoints.Single();
+        Assert.Equal((program, "Main.st", 1), (id, file, sent.SessionId));
+        Assert.Equal([new(3, 0, 3, 12), new(5, 2, 6, 4)], ranges.ToArray());
+        await sent.Header.ReturnChannel.Send(new Editor.Replies.OnlineModeReply([], [], []));
+        await enabled;
     }
 
     [Fact]

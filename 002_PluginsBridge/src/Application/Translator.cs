@@ -13,6 +13,10 @@ internal static class Translator
     public static Breakpoint From(Editor.OnlineMode.Breakpoint breakpoint) =>
         new(breakpoint.ComponentUId, breakpoint.FileName, breakpoint.LineNumber, breakpoint.Offset, breakpoint.IsEnabled);
 
+    public static Editor.OnlineMode.PossibleBreakpoint ToEditor(PossibleBreakpoint breakpoint) =>
+        new(breakpoint.ComponentUId, breakpoint.FileName, breakpoint.Ranges.Select(range =>
+            new Editor.OnlineMode.BreakpointRange(range.Start.Line, range.Start.Offset, range.End.Line, range.End.Offset)).ToImmutableArray());
+
     public static OnlineVariableChannel From(Editor.Replies.VariableChannel channel) => new(channel.ComponentUId, channel.Channel);
 
     public static ProjectComponent From(Editor.Component component) => component.Kind switch

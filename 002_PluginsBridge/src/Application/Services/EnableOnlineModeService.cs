@@ -11,12 +11,13 @@ internal interface IEnableOnlineModeService
     Task Handle(EnableOnlineModeCommand command);
 }
 
-/// <summary>Has every plugin go online and merges their variable channels, program ids and breakpoints.</summary>
+/// <summary>Has every plugin go online with the possible breakpoints and merges their variable channels, program ids and breakpoints.</summary>
 internal sealed class EnableOnlineModeService(PluginRequests plugins) : IEnableOnlineModeService
 {
     public Task Handle(EnableOnlineModeCommand command) =>
         plugins.AskEvery<OnlineModeReply, EnableOnlineModeResult>(command.Header,
-            header => new Editor.EnableOnlineModeCommand(header, command.SessionId),
+            header => new Editor.EnableOnlineModeCommand(header,
+                command.PossibleBreakpoints.Select(Translator.ToEditor).ToImmutableArray(), command.SessionId),
             replies => EnableOnlineModeResult.AsSuccess(
                 replies.SelectMany(reply => reply.VariableChannels).Select(Translator.From).ToImmutableArray(),
                 replies.SelectMany(reply => reply.ProgramComponentUIds).ToImmutableArray(),
