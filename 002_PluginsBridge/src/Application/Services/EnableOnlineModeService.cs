@@ -14,13 +14,15 @@ internal interface IEnableOnlineModeService
 /// <summary>Has every plugin go online with the possible breakpoints and merges their variable channels, program ids and breakpoints.</summary>
 internal sealed class EnableOnlineModeService(PluginRequests plugins) : IEnableOnlineModeService
 {
-    public Task Handle(EnableOnlineModeCommand command) =>
-        plugins.AskEvery<OnlineModeReply, EnableOnlineModeResult>(command.Header,
-            header => new Editor.EnableOnlineModeCommand(header,
-                command.PossibleBreakpoints.Select(Translator.ToEditor).ToImmutableArray(), command.SessionId),
+    public Task Handle(EnableOnlineModeCommand command)
+    {
+        var possibleBreakpoints = command.PossibleBreakpoints.Select(Translator.ToEditor).ToImmutableArray();
+        return plugins.AskEvery<OnlineModeReply, EnableOnlineModeResult>(command.Header,
+            header => new Editor.EnableOnlineModeCommand(header, possibleBreakpoints, command.SessionId),
             replies => EnableOnlineModeResult.AsSuccess(
                 replies.SelectMany(reply => reply.VariableChannels).Select(Translator.From).ToImmutableArray(),
                 replies.SelectMany(reply => reply.ProgramComponentUIds).ToImmutableArray(),
                 replies.SelectMany(reply => reply.Breakpoints).Select(Translator.From).ToImmutableArray()),
             EnableOnlineModeResult.AsFailure);
+    }
 }
