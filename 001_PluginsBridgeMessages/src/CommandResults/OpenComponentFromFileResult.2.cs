@@ -4,18 +4,8 @@ using MessageBus;
 
 namespace PluginsBridge.Messages.CommandResults
 {
-    public sealed class OpenComponentFromFileResult : Message
+    public sealed partial class OpenComponentFromFileResult : Message
     {
-        private OpenComponentFromFileResult() { }
-
-        internal bool IsFailure { get; private init; }
-        internal ProjectComponent Component { get; private init; }
-
-        internal Guid ComponentUid { get; private init; }
-
-        public static OpenComponentFromFileResult AsFailure( Guid componentUid )
-            => new OpenComponentFromFileResult { IsFailure = true, ComponentUid = componentUid };
-
         public static OpenComponentFromFileResult AsSuccess( ProjectComponent component )
             => new OpenComponentFromFileResult { Component = component };
 

@@ -8,7 +8,7 @@ using MessageBus;
 
 namespace PluginsBridge.Messages.CommandResults;
 
-public sealed class OpenComponentFromFileResult : Message
+public sealed partial class OpenComponentFromFileResult : Message
 {
 	internal bool IsFailure { get; private init; }
 	internal ProjectComponent? Component { get; private init; }

@@ -5,5 +5,5 @@ namespace PluginsBridge.Messages.Commands;
 /// <summary>
 /// Команда на выключение online-режима
 /// </summary>
-public sealed class DisableOnlineModeCommand: Command
+public sealed partial class DisableOnlineModeCommand
 { }

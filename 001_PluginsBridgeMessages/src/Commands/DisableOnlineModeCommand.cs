@@ -7,4 +7,4 @@ using PluginsBridge.Messages.CommandResults;
 
 namespace PluginsBridge.Messages.Commands;
 
-public sealed class DisableOnlineModeCommand(ReturnAddressHeader<DisableOnlineModeResult> header) : Command<ReturnAddressHeader<DisableOnlineModeResult>>(header);
+public sealed partial class DisableOnlineModeCommand(ReturnAddressHeader<DisableOnlineModeResult> header) : Command<ReturnAddressHeader<DisableOnlineModeResult>>(header);
