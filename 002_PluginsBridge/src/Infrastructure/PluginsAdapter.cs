@@ -27,9 +27,8 @@ internal class PluginsAdapter : IAgent<ForwardMessage>
     {
         return GetEditingPlugin(msg.PluginUrn).Match(option =>
             option.Tap(plugin => plugin.SendMessage(msg.InternalCommand)).Ignore(),
-            ex => msg.InternalCommand.AsOption<ReturnAddressCommand>().Tap(c => 
-                Task.WhenAll(
-                    c.Header.ReturnChannel.Send(new PluginNotFoundResult()).AsTask(), _errorHandler.Send(ex))));
+            ex => Task.WhenAll(msg.InternalCommand.AsOption<ReturnAddressCommand>().Tap(c => 
+                    c.Header.ReturnChannel.Send(new PluginNotFoundResult()).AsTask()), _errorHandler.Send(ex)));
     }
     
     private Result<Option<IMessageConsumer>> GetEditingPlugin(Urn urn)
