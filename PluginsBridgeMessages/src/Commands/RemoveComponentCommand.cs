@@ -17,10 +17,10 @@ public sealed class RemoveComponentCommand : Command<ReturnAddressHeader<RemoveC
 	/// <summary>
 	/// Unlike most commands here, the header is the second parameter.
 	/// </summary>
-	public RemoveComponentCommand(System.Guid componentUId, ReturnAddressHeader<RemoveComponentResult> header, Urn pLuginUrn)
+	public RemoveComponentCommand(System.Guid componentUId, ReturnAddressHeader<RemoveComponentResult> header, Urn pluginUrn)
 		: base(header)
 	{
 		ComponentUId = componentUId;
-		PluginUrn = pLuginUrn;
+		PluginUrn = pluginUrn;
 	}
 }
