@@ -11,8 +11,8 @@ using static PluginsBridge.Tests.BridgeHost;
 
 namespace PluginsBridge.Tests;
 
-/// <summary>Jobs 1 to 26: each bus command through the bridge to the stand-in editors.</summary>
-public sealed class CommandJobTests : IDisposable
+/// <summary>Each bus command through the bridge to the stand-in editors.</summary>
+public sealed class CommandTests : IDisposable
 {
     private static readonly Guid Unknown = Guid.NewGuid();
     private readonly BridgeHost _host = new();
@@ -48,7 +48,7 @@ public sealed class CommandJobTests : IDisposable
     }
 
     [Fact]
-    public async Task Job01_create_component_answers_the_editors_kind_with_its_files_and_connection_groups()
+    public async Task Create_component_answers_the_editors_kind_with_its_files_and_connection_groups()
     {
         var id = Guid.NewGuid();
         CreateComponentCommand Command(ReturnAddressHeader<CreateComponentResult> h) =>
@@ -66,7 +66,7 @@ public sealed class CommandJobTests : IDisposable
     }
 
     [Fact]
-    public async Task Job02_create_component_by_file_names_answers_the_new_id()
+    public async Task Create_component_by_file_names_answers_the_new_id()
     {
         var id = Guid.NewGuid();
         var file = Path.Combine(_host.Directory, "Pump.st");
@@ -80,7 +80,7 @@ public sealed class CommandJobTests : IDisposable
     }
 
     [Fact]
-    public async Task Job03_build_answers_a_program_with_its_source_and_a_component_with_its_nested_tree()
+    public async Task Build_answers_a_program_with_its_source_and_a_component_with_its_nested_tree()
     {
         var file = Path.Combine(_host.Directory, "Main.st");
         await File.WriteAllTextAsync(file, "PROGRAM Main END_PROGRAM");
@@ -100,7 +100,7 @@ public sealed class CommandJobTests : IDisposable
     }
 
     [Fact]
-    public async Task Job04_save_writes_the_component_and_a_command_without_header_is_carried_out_unanswered()
+    public async Task Save_writes_the_component_and_a_command_without_header_is_carried_out_unanswered()
     {
         var id = await Create(Programs, "Main");
         await _host.Ask<RenameComponentResult>(h => new RenameComponentCommand(h, id, Programs, "Pump"));
@@ -114,7 +114,7 @@ public sealed class CommandJobTests : IDisposable
     }
 
     [Fact]
-    public async Task Job05_rename_answers_the_new_name_and_files_and_puts_ComponentNameChangedEvent_on_the_bus()
+    public async Task Rename_answers_the_new_name_and_files_and_puts_ComponentNameChangedEvent_on_the_bus()
     {
         var id = await Create(Programs, "Main");
 
@@ -127,7 +127,7 @@ public sealed class CommandJobTests : IDisposable
     }
 
     [Fact]
-    public async Task Job06_remove_answers_and_puts_ComponentBecameUnavailableEvent_on_the_bus()
+    public async Task Remove_answers_and_puts_ComponentBecameUnavailableEvent_on_the_bus()
     {
         var id = await Create(Programs, "Main");
 
@@ -139,7 +139,7 @@ public sealed class CommandJobTests : IDisposable
     }
 
     [Fact]
-    public async Task Job07_open_from_file_answers_the_component_read_from_the_files()
+    public async Task Open_from_file_answers_the_component_read_from_the_files()
     {
         var file = Path.Combine(_host.Directory, "Mixer.st");
         await File.WriteAllTextAsync(file, "PROGRAM Mixer END_PROGRAM");
@@ -155,7 +155,7 @@ public sealed class CommandJobTests : IDisposable
     }
 
     [Fact]
-    public async Task Job08_link_programs_answers_the_links_and_puts_ProgramsLinkedToTaskEvent_on_the_bus()
+    public async Task Link_programs_answers_the_links_and_puts_ProgramsLinkedToTaskEvent_on_the_bus()
     {
         var task = await Create(Tasks, "Fast");
 
@@ -170,7 +170,7 @@ public sealed class CommandJobTests : IDisposable
     }
 
     [Fact]
-    public async Task Job09_unlink_program_answers_and_puts_ProgramUnlinkedFromTaskEvent_on_the_bus()
+    public async Task Unlink_program_answers_and_puts_ProgramUnlinkedFromTaskEvent_on_the_bus()
     {
         var task = await Create(Tasks, "Fast");
         await _host.Ask<LinkProgramsToTaskResult>(h => new LinkProgramsToTaskCommand(h, task, [0, 1], Tasks, ["Main", "Aux"]));
@@ -184,7 +184,7 @@ public sealed class CommandJobTests : IDisposable
     }
 
     [Fact]
-    public async Task Job10_add_child_shows_the_child_in_the_parents_build()
+    public async Task Add_child_shows_the_child_in_the_parents_build()
     {
         var parent = await Create(Devices, "Drive");
         var child = Guid.NewGuid();
@@ -198,7 +198,7 @@ public sealed class CommandJobTests : IDisposable
     }
 
     [Fact]
-    public async Task Job11_connect_to_device_puts_the_applied_settings_on_the_bus()
+    public async Task Connect_to_device_puts_the_applied_settings_on_the_bus()
     {
         var settings = await Create(Devices, "Plc");
 
@@ -212,7 +212,7 @@ public sealed class CommandJobTests : IDisposable
     }
 
     [Fact]
-    public async Task Job12_verify_answers_the_components_id()
+    public async Task Verify_answers_the_components_id()
     {
         var id = await Create(Programs, "Main");
         var verified = Guid.Empty;
@@ -226,7 +226,7 @@ public sealed class CommandJobTests : IDisposable
     }
 
     [Fact]
-    public async Task Job13_reset_plugins_leaves_every_editor_empty()
+    public async Task Reset_plugins_leaves_every_editor_empty()
     {
         var program = await Create(Programs, "Main");
         var task = await Create(Tasks, "Fast");
@@ -238,7 +238,7 @@ public sealed class CommandJobTests : IDisposable
     }
 
     [Fact]
-    public async Task Job14_link_to_device_makes_the_tag_map_the_bits_of_the_device_channel()
+    public async Task Link_to_device_makes_the_tag_map_the_bits_of_the_device_channel()
     {
         var slave = await Create(Devices, "Drive");
         var device = Guid.NewGuid();
@@ -253,7 +253,7 @@ public sealed class CommandJobTests : IDisposable
     }
 
     [Fact]
-    public async Task Job15_sync_component_name_gives_the_component_the_new_name()
+    public async Task Sync_component_name_gives_the_component_the_new_name()
     {
         var id = await Create(Programs, "Main");
 
@@ -264,7 +264,7 @@ public sealed class CommandJobTests : IDisposable
     }
 
     [Fact]
-    public async Task Job16_change_file_name_answers_the_file_named_after_the_component()
+    public async Task Change_file_name_answers_the_file_named_after_the_component()
     {
         var id = await Create(Programs, "Main");
         await _host.Ask<SyncComponentNameResult>(h => new SyncComponentNameCommand(h.ReturnChannel, id, Programs, "Pump"));
@@ -280,7 +280,7 @@ public sealed class CommandJobTests : IDisposable
     }
 
     [Fact]
-    public async Task Job17_rollback_answers_the_component_as_last_saved()
+    public async Task Rollback_answers_the_component_as_last_saved()
     {
         var id = await Create(Programs, "Main");
         await _host.Ask<RenameComponentResult>(h => new RenameComponentCommand(h, id, Programs, "Pump"));
@@ -297,7 +297,7 @@ public sealed class CommandJobTests : IDisposable
     }
 
     [Fact]
-    public async Task Job18_enable_online_mode_hands_on_the_possible_breakpoints_and_answers_every_editors_channels_programs_and_breakpoints()
+    public async Task Enable_online_mode_hands_on_the_possible_breakpoints_and_answers_every_editors_channels_programs_and_breakpoints()
     {
         var (program, _) = await BreakpointsInTwoEditors();
         ImmutableArray<PossibleBreakpoint> possible = [new(program, "Main.st", [new(new(3, 0), new(3, 12)), new(new(5, 2), new(6, 4))])];
@@ -322,7 +322,7 @@ public sealed class CommandJobTests : IDisposable
     }
 
     [Fact]
-    public async Task Job19_disable_online_mode_closes_the_variable_channels()
+    public async Task Disable_online_mode_closes_the_variable_channels()
     {
         await Create(Programs, "Main");
         var channel = default(OnlineVariableChannel);
@@ -342,7 +342,7 @@ public sealed class CommandJobTests : IDisposable
         await Succeeded((await _host.Ask<ShowDebuggerLocationResult>(h => new ShowDebuggerLocationCommand(h.ReturnChannel) { PluginUrn = Programs })).Handle);
 
     [Fact]
-    public async Task Job20_update_debugger_location_answers_for_a_known_component()
+    public async Task Update_debugger_location_answers_for_a_known_component()
     {
         var id = await Create(Programs, "Main");
 
@@ -351,7 +351,7 @@ public sealed class CommandJobTests : IDisposable
     }
 
     [Fact]
-    public async Task Job21_show_debugger_location_fails_until_a_location_is_set()
+    public async Task Show_debugger_location_fails_until_a_location_is_set()
     {
         var id = await Create(Programs, "Main");
 
@@ -361,7 +361,7 @@ public sealed class CommandJobTests : IDisposable
     }
 
     [Fact]
-    public async Task Job22_remove_debugger_marker_takes_the_location_away()
+    public async Task Remove_debugger_marker_takes_the_location_away()
     {
         var id = await Create(Programs, "Main");
         await UpdateDebuggerLocation(id);
@@ -384,7 +384,7 @@ public sealed class CommandJobTests : IDisposable
     }
 
     [Fact]
-    public async Task Job23_request_breakpoints_answers_every_editors_breakpoints()
+    public async Task Request_breakpoints_answers_every_editors_breakpoints()
     {
         var (program, device) = await BreakpointsInTwoEditors();
         await _host.Editors.ToggleBreakpoint(program, 5, 0);
@@ -395,7 +395,7 @@ public sealed class CommandJobTests : IDisposable
     }
 
     [Fact]
-    public async Task Job24_remove_all_breakpoints_puts_BreakpointsRemovedEvent_on_the_bus()
+    public async Task Remove_all_breakpoints_puts_BreakpointsRemovedEvent_on_the_bus()
     {
         var program = await Create(Programs, "Main");
         await _host.Editors.ToggleBreakpoint(program, 3, 1);
@@ -408,7 +408,7 @@ public sealed class CommandJobTests : IDisposable
     }
 
     [Fact]
-    public async Task Job25_add_online_variables_puts_OnlineVariableCollectionChangedEvent_on_the_bus()
+    public async Task Add_online_variables_puts_OnlineVariableCollectionChangedEvent_on_the_bus()
     {
         var id = await Create(Programs, "Main");
         var variable = Guid.NewGuid();
@@ -423,7 +423,7 @@ public sealed class CommandJobTests : IDisposable
     }
 
     [Fact]
-    public async Task Job26_remove_online_variables_puts_the_remaining_variables_on_the_bus()
+    public async Task Remove_online_variables_puts_the_remaining_variables_on_the_bus()
     {
         var id = await Create(Programs, "Main");
         Guid kept = Guid.NewGuid(), removed = Guid.NewGuid();

@@ -15,8 +15,8 @@ using static PluginsBridge.Tests.BridgeHost;
 
 namespace PluginsBridge.Tests;
 
-/// <summary>Jobs 27 to 31: events from the bus to the plugins, and from the plugins to the bus and each other.</summary>
-public sealed class EventJobTests : IDisposable
+/// <summary>Events from the bus to the plugins, and from the plugins to the bus and each other.</summary>
+public sealed class EventTests : IDisposable
 {
     private static readonly Guid Component = Guid.NewGuid();
     private static readonly UniformResourceName.Urn Sender = new("urn:editor:sender");
@@ -24,7 +24,7 @@ public sealed class EventJobTests : IDisposable
     private readonly RecordingPlugin _other = new("urn:editor:other");
     private readonly BridgeHost _host;
 
-    public EventJobTests() => _host = new BridgeHost(_sender, _other);
+    public EventTests() => _host = new BridgeHost(_sender, _other);
 
     public void Dispose() => _host.Dispose();
 
@@ -42,7 +42,7 @@ public sealed class EventJobTests : IDisposable
 
     [Theory]
     [MemberData(nameof(BusEvents))]
-    public async Task Job27_a_bus_event_reaches_every_plugin_as_its_editor_event(MessageBus.Event @event, Type editorEvent, string carried)
+    public async Task A_bus_event_reaches_every_plugin_as_its_editor_event(MessageBus.Event @event, Type editorEvent, string carried)
     {
         Assert.True(_host.Bridge.CanHandle(@event));
 
@@ -57,13 +57,13 @@ public sealed class EventJobTests : IDisposable
     }
 
     [Fact]
-    public void Job27_the_bridge_cannot_handle_an_event_it_does_not_register()
+    public void The_bridge_cannot_handle_an_event_it_does_not_register()
     {
         Assert.False(_host.Bridge.CanHandle(new ComponentChangedEvent(Component, "{}")));
     }
 
     [Fact]
-    public async Task Job28_plugin_events_carry_the_project_id_of_ProjectCreationStartedEvent()
+    public async Task Plugin_events_carry_the_project_id_of_ProjectCreationStartedEvent()
     {
         var project = Guid.NewGuid();
 
@@ -100,7 +100,7 @@ public sealed class EventJobTests : IDisposable
 
     [Theory]
     [MemberData(nameof(OutsideEvents))]
-    public async Task Job29_an_outside_event_goes_on_the_bus_and_to_the_other_plugins_not_its_sender(OutsideEvent @event, Type busEvent)
+    public async Task An_outside_event_goes_on_the_bus_and_to_the_other_plugins_not_its_sender(OutsideEvent @event, Type busEvent)
     {
         await _host.EventHandler.Send(@event);
 
@@ -111,7 +111,7 @@ public sealed class EventJobTests : IDisposable
     }
 
     [Fact]
-    public async Task Job30_an_event_between_plugins_reaches_the_other_plugins_only()
+    public async Task An_event_between_plugins_reaches_the_other_plugins_only()
     {
         var @event = new Event { SenderPluginUrn = Sender };
         var onTheBus = _host.Bus.Sent.Count;
@@ -125,7 +125,7 @@ public sealed class EventJobTests : IDisposable
     }
 
     [Fact]
-    public async Task Job31_pause_drops_and_logs_the_plugins_events_until_resume()
+    public async Task Pause_drops_and_logs_the_plugins_events_until_resume()
     {
         var paused = new TaskCompletionSource();
         var dropped = new Editor.Events.ComponentErrorFixedEvent { SenderPluginUrn = Sender, ComponentUId = Component };

@@ -10,7 +10,7 @@ using UniformResourceName;
 
 namespace PluginsBridge.Tests;
 
-/// <summary>Job 32: a command for a plugin that is not there, and errors that reach the error agent.</summary>
+/// <summary>A command for a plugin that is not there, and errors that reach the error agent.</summary>
 public sealed class UnknownPluginTests : IDisposable
 {
     private readonly BridgeHost _host = new();
@@ -18,7 +18,7 @@ public sealed class UnknownPluginTests : IDisposable
     public void Dispose() => _host.Dispose();
 
     [Fact]
-    public async Task Job32_a_command_for_an_unknown_plugin_fails_and_the_error_agent_gets_EditorNotFound()
+    public async Task A_command_for_an_unknown_plugin_fails_and_the_error_agent_gets_EditorNotFound()
     {
         var missing = new Urn("urn:editor:missing");
 
@@ -53,7 +53,7 @@ public sealed class DesktopLifetime
     public static void Args(params string[] args) => Lifetime.Value.Args = args;
 }
 
-/// <summary>Job 33: the timeout, and no timeout in debug mode.</summary>
+/// <summary>The timeout, and no timeout in debug mode.</summary>
 [Collection(nameof(DesktopLifetime))]
 public sealed class TimeoutTests
 {
@@ -68,7 +68,7 @@ public sealed class TimeoutTests
     }
 
     [Fact]
-    public async Task Job33_a_plugin_that_never_answers_fails_after_the_timeout()
+    public async Task A_plugin_that_never_answers_fails_after_the_timeout()
     {
         var (host, _, verified) = await VerifyOnSilentPlugin();
         using var _ = host;
@@ -80,7 +80,7 @@ public sealed class TimeoutTests
     }
 
     [Fact]
-    public async Task Job33_in_debug_mode_there_is_no_timeout_and_a_late_reply_answers()
+    public async Task In_debug_mode_there_is_no_timeout_and_a_late_reply_answers()
     {
         var (host, silent, verified) = await VerifyOnSilentPlugin("--project", "/debug");
         using var _ = host;
