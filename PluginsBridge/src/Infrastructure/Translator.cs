@@ -18,17 +18,17 @@ namespace PluginsBridge.Infrastructure
                 EditorModule.Messages.Events.OnlineMode.EnabledBreakpointsRemovedEvent breakpointRemoved =>
                     new Messages.Events.OnlineMode.BreakpointsRemovedEvent(FList.CreateRange<Messages.Breakpoint>(breakpointRemoved.Breakpoints.Select<EditorModule.Messages.OnlineMode.Breakpoint, Messages.Breakpoint>(Application.Translator.From).ToArray())),
 
-                EditorModule.Messages.Events.ComponentBecameUnavailableEvent cnbe =>
-                    new Messages.Events.ComponentBecameUnavailableEvent(cnbe.ComponentUId, projectId),
+                EditorModule.Messages.Events.ComponentBecameUnavailableEvent becameUnavailable =>
+                    new Messages.Events.ComponentBecameUnavailableEvent(becameUnavailable.ComponentUId, projectId),
 
                 EditorModule.Messages.Events.ComponentNameChangedEvent componentNameChanged =>
                     new Messages.Events.ComponentNameChangedEvent(componentNameChanged.SenderPluginUrn, componentNameChanged.OldName, Application.Translator.From(componentNameChanged.Component), projectId),
 
-                EditorModule.Messages.Events.ProgramsLinkedToTaskEvent tpl =>
-                    new Messages.Events.ProgramsLinkedToTaskEvent(tpl.TaskComponentUId, tpl.ProgramNames, tpl.SenderPluginUrn, tpl.ProgramExecutionOrder, projectId),
+                EditorModule.Messages.Events.ProgramsLinkedToTaskEvent programsLinked =>
+                    new Messages.Events.ProgramsLinkedToTaskEvent(programsLinked.TaskComponentUId, programsLinked.ProgramNames, programsLinked.SenderPluginUrn, programsLinked.ProgramExecutionOrder, projectId),
 
-                EditorModule.Messages.Events.ProgramLinkBecameInvalidEvent pnv =>
-                    new Messages.Events.ProgramLinkBecameInvalidEvent(pnv.TaskComponentUId, pnv.ProgramLinkOrder, pnv.ProgramName, pnv.ErrorTitle, pnv.ErrorMessage, ImmutableArray.Create<byte>(pnv.Image), projectId),
+                EditorModule.Messages.Events.ProgramLinkBecameInvalidEvent linkBecameInvalid =>
+                    new Messages.Events.ProgramLinkBecameInvalidEvent(linkBecameInvalid.TaskComponentUId, linkBecameInvalid.ProgramLinkOrder, linkBecameInvalid.ProgramName, linkBecameInvalid.ErrorTitle, linkBecameInvalid.ErrorMessage, ImmutableArray.Create<byte>(linkBecameInvalid.Image), projectId),
 
                 EditorModule.Messages.Events.ProgramLinkBecomeValidEvent programLinkBecomeValid =>
                     new Messages.Events.ProgramLinkBecomeValidEvent(programLinkBecomeValid.TaskComponentUId, programLinkBecomeValid.ProgramLinkOrder, programLinkBecomeValid.ProgramName, ImmutableArray.Create<byte>(programLinkBecomeValid.Image), projectId),
@@ -39,14 +39,14 @@ namespace PluginsBridge.Infrastructure
                 EditorModule.Messages.Events.ComponentErrorFixedEvent compErrorFixed =>
                     new Messages.Events.ComponentErrorFixedEvent(compErrorFixed.ComponentUId, projectId),
 
-                EditorModule.Messages.Events.ConnectionSettingsAppliedEvent cse =>
-                    new Messages.Events.ConnectionSettingsAppliedEvent(cse.Login, cse.Password, cse.IpAddress, cse.Port, cse.ConnectionSettingsComponentUId, projectId),
+                EditorModule.Messages.Events.ConnectionSettingsAppliedEvent settingsApplied =>
+                    new Messages.Events.ConnectionSettingsAppliedEvent(settingsApplied.Login, settingsApplied.Password, settingsApplied.IpAddress, settingsApplied.Port, settingsApplied.ConnectionSettingsComponentUId, projectId),
 
-                EditorModule.Messages.Events.ConnectionSettingsNotAppliedEvent cnie =>
+                EditorModule.Messages.Events.ConnectionSettingsNotAppliedEvent settingsNotApplied =>
                     new Messages.Events.ConnectionSettingsNotAppliedEvent
                     {
-                        ConnectionSettingsComponentUId = cnie.ConnectionSettingsComponentUId,
-                        PluginUrn = cnie.SenderPluginUrn
+                        ConnectionSettingsComponentUId = settingsNotApplied.ConnectionSettingsComponentUId,
+                        PluginUrn = settingsNotApplied.SenderPluginUrn
                     },
 
                 EditorModule.Messages.Events.BreakConnectionStartedEvent _ =>
